@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace E_Lit
+{
+    public class Entree_Texte
+    {
+        private List<string> entrée;
+
+        public Entree_Texte()
+        { entrée = new List<string>(); }
+
+        public Entree_Texte(string àdécouper)
+        {
+            List<string> ent = new List<string>();
+            string[] texte_decoupe = àdécouper.Split(' ');
+            foreach (string ch in texte_decoupe)
+            {
+                if (ch.Contains('\''))
+                {
+                    string[] temp2 = ch.Split('\'');
+                    if (temp2[0] == "l") ent.Add("le");
+                    else ent.Add(temp2[0] + "e");
+                    ent.Add(temp2[1]);
+                }
+                else ent.Add(ch);
+            }
+            entrée = ent;
+        }
+
+        public bool EstActif()
+        { 
+            if (entrée.Count > 0 && entrée[0]!="") return true;
+            else return false;
+        }
+
+        public string[] Activer()
+        {
+            return entrée.ToArray();
+        }
+
+        public void Afficher()
+        {
+            foreach (string n in entrée) Console.Write(n + " ");
+            Console.Write("\n");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace E_Lit
+{
+    public static class Hasard
+    {
+        public static Random hasard = new Random();
+    }
+}
