@@ -1161,7 +1161,7 @@ public class Game1 : Microsoft.Xna.Framework.Game
                     {
                         en_cours.Add_texte(Poeme_final[12]);
                         Poeme_final[12].Apparaître(Color.White, Color.Black);
-                        gauche = "final13";
+                        gauche = "fin_final";
                     }
                     introgris1.Teleportation(screenWidth / 2, screenHeight + 800);
                     
