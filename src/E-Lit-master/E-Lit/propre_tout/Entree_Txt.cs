@@ -20,7 +20,7 @@ namespace E_Lit
                 if (ch.Contains('\''))
                 {
                     string[] temp2 = ch.Split('\'');
-                    if (temp2[0] == "l") ent.Add("le");
+                    if (temp2[0].ToLower() == "l") ent.Add("le");
                     else ent.Add(temp2[0] + "e");
                     ent.Add(temp2[1]);
                 }
