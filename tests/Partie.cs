@@ -10,15 +10,13 @@ using Xunit;
 
 namespace E_Lit.Tests
 {
-    // Runs Game1 frame by frame (it needs a display: DISPLAY=:99 under Xvfb),
-    // pressing keys and the left button through MonoGame's own input state.
+    // Runs Game1 frame by frame in a virtual display (xvfb-run), reading SDL's events before each
+    // frame as the game's own loop does. Keys go into MonoGame's list of pressed keys; the left
+    // button is pressed on the X server, where MonoGame reads the mouse buttons.
     public sealed class Partie : IDisposable
     {
         public readonly Game1 Jeu = new Game1();
         static readonly FieldInfo touches = typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static);
-
-        // As the game's own loop does before each frame, SDL's events are read first:
-        // MonoGame reads the mouse buttons from the X server, so the left button is pressed there.
         readonly object plateforme;
         static readonly MethodInfo evenements = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.SdlGamePlatform").GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr nom);
@@ -89,7 +87,7 @@ namespace E_Lit.Tests
             return (List<Txt>)typeof(Scene).GetField("textes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Champ<Scene>("en_cours"));
         }
 
-        public void Clic(int fois = 1)
+        public void Clic(int fois)
         {
             for (int i = 0; i < fois; i++)
             {
