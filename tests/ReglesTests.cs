@@ -91,6 +91,16 @@ namespace E_Lit.Tests
             scene.Update(null);
             Assert.Equal(g - new Vector2(2, 0), gauche.Position());
             Assert.Equal(d + new Vector2(2, 0), droite.Position());
+
+            var arrivee = new Img(null, 100, 100, "droite");
+            var fin = new Scene(1280, 768);
+            fin.Add_image(arrivee);
+            arrivee.Aller_A(110, 100, 2);
+            for (int i = 0; i < 5; i++) fin.Update(null);
+            Assert.True(arrivee.EstFixe());
+            fin.Fin_Intro();
+            for (int i = 0; i < 5; i++) fin.Update(null);
+            Assert.Equal(new Vector2(118, 100), arrivee.Position());
         }
     }
 }

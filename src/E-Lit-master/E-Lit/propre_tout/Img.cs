@@ -58,6 +58,7 @@ namespace E_Lit
 
         public void Mouvement(int dir_x, int dir_y, float vitess)
         {
+            cible = new Vector2(float.PositiveInfinity);
             direction = new Vector2(dir_x, dir_y);
             direction.Normalize();
             vitesse = vitess;
