@@ -139,8 +139,8 @@ public class Game1 : Microsoft.Xna.Framework.Game
             graphics.PreferredBackBufferWidth = 1280;
             graphics.PreferredBackBufferHeight = 768;
             graphics.IsFullScreen = true;
-            screenWidth = Window.ClientBounds.Width;
-            screenHeight = Window.ClientBounds.Height;
+            screenWidth = graphics.PreferredBackBufferWidth;
+            screenHeight = graphics.PreferredBackBufferHeight;
 
         }
 

@@ -132,6 +132,7 @@ namespace E_Lit.Tests
                 for (int i = 0; i < 3000 && p.Marqueur == "Poeme_final"; i++) p.Images(1);
                 Assert.Equal("FIN", p.Marqueur);
                 Assert.Equal(p.Champ<List<Txt>>("Poeme_final"), p.Textes());
+                Assert.Equal(640, p.Champ<List<Txt>>("Poeme_final")[0].Position().X);
             }
         }
 
