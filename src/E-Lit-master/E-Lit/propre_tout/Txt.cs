@@ -132,7 +132,8 @@ namespace E_Lit
         {
             Translation(direction.X * vitesse, direction.Y * vitesse);
             if (Vector2.Distance(cible, position) <= (vitesse)) vitesse = 0;
-            if(alpha>vitesse_fade && alpha<255-vitesse_fade) alpha += vitesse_fade;
+            alpha = MathHelper.Clamp(alpha + vitesse_fade, 0, 255);
+            couleur.A = (byte)alpha;
             if(info=="sol" && zoom>1.8) clr_but=Color.White;
             if (info == "sol" && couleur == Color.White) info = "mort";
             if (info == "ht" && couleur == clr_but) info = "mort";
