@@ -62,7 +62,7 @@ public class Game1 : Microsoft.Xna.Framework.Game
         Texture2D IntroG5;
         Texture2D Background;
         Texture2D EcranVeille;
-        Texture2D Distence;
+        Texture2D DisTense;
         Texture2D piece_mur_j;
         Texture2D piece_mur_r;
         Texture2D piece_mur_o;
@@ -124,11 +124,11 @@ public class Game1 : Microsoft.Xna.Framework.Game
 
         SpeechRecognitionEngine _recognizer = new SpeechRecognitionEngine();
         Grammar gram = new Grammar(new GrammarBuilder("test"));
-        List<Img> bleus = new List<Img>();
         List<Img> rouges = new List<Img>();
-        List<Img> jaunes = new List<Img>();
         List<Img> verts = new List<Img>();
+        List<Img> jaunes = new List<Img>();
         List<Img> gris = new List<Img>();
+        List<Img> bleus = new List<Img>();
 
         float flame = 10;
         float pos_bk=0;
@@ -198,7 +198,7 @@ public class Game1 : Microsoft.Xna.Framework.Game
             IntroG5 = Content.Load<Texture2D>("introgris1_18");
             Background = Content.Load<Texture2D>("background");
             EcranVeille = Content.Load<Texture2D>("ecranveille");
-            Distence = Content.Load<Texture2D>("disTense");
+            DisTense = Content.Load<Texture2D>("disTense");
         }
 
         /// <summary>
@@ -338,17 +338,17 @@ public class Game1 : Microsoft.Xna.Framework.Game
                 { 
                 for (int i = 0; i < 5; i++)
                 {
-                    gris.Add(new Img(IntroBleu, 300, 200, "gauche"));
+                    bleus.Add(new Img(IntroBleu, 300, 200, "gauche"));
                 }
 
                 for (int i = 0; i < 5; i++)
                 {
-                    bleus.Add(new Img(IntroRouge, 300, 200, "gauche"));
+                    rouges.Add(new Img(IntroRouge, 300, 200, "gauche"));
                 }
 
                 for (int i = 0; i < 5; i++)
                 {
-                    rouges.Add(new Img(IntroVert, 300, 200, "gauche"));
+                    verts.Add(new Img(IntroVert, 300, 200, "gauche"));
                 }
 
                 for (int i = 0; i < 5; i++)
@@ -358,16 +358,16 @@ public class Game1 : Microsoft.Xna.Framework.Game
 
                 for (int i = 0; i < 5; i++)
                 {
-                    verts.Add(new Img(IntroGris, 300, 200, "gauche"));
+                    gris.Add(new Img(IntroGris, 300, 200, "gauche"));
                 }
                     
-                foreach (Img a in gris)
+                foreach (Img a in bleus)
+                     en_cours.Add_image(a);
+                foreach (Img a in verts)
                      en_cours.Add_image(a);
                 foreach (Img a in rouges)
-                     en_cours.Add_image(a);
-                foreach (Img a in bleus)
                     en_cours.Add_image(a);
-                foreach (Img a in verts)
+                foreach (Img a in gris)
                     en_cours.Add_image(a);
                 foreach (Img a in jaunes)
                     en_cours.Add_image(a);
@@ -1203,7 +1203,7 @@ public class Game1 : Microsoft.Xna.Framework.Game
             switch (marqueur_scene)
             {
                 case ("notice"):
-                    spriteBatch.Draw(Distence, new Vector2(0, 0), Color.White);
+                    spriteBatch.Draw(DisTense, new Vector2(0, 0), Color.White);
                     break;
                 case ("zero"):
                     spriteBatch.Draw(EcranVeille, new Vector2(0, 0), Color.White);
