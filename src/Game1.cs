@@ -740,14 +740,14 @@ public class Game1 : Microsoft.Xna.Framework.Game
                 /* Initialisation des murs */
                 exp = 0;
                 Explosion = new List<Img>();
-                List<Texture2D> l = new List<Texture2D>();
-                l.Add(piece_mur);
-                l.Add(piece_mur_j);
-                l.Add(piece_mur_o);
-                l.Add(piece_mur_r);
+                List<Texture2D> textures_pieces = new List<Texture2D>();
+                textures_pieces.Add(piece_mur);
+                textures_pieces.Add(piece_mur_j);
+                textures_pieces.Add(piece_mur_o);
+                textures_pieces.Add(piece_mur_r);
                 for (int i = 0; i < 100; i++)
                 {
-                    Explosion.Add(new Img(l[Hasard.hasard.Next(4)],screenWidth/2,-200,""));
+                    Explosion.Add(new Img(textures_pieces[Hasard.hasard.Next(4)],screenWidth/2,-200,""));
                     en_cours.Add_image(Explosion[i]);
                 }
                 gauche = "begin";

@@ -19,10 +19,10 @@ namespace E_Lit
             {
                 if (ch.Contains('\''))
                 {
-                    string[] temp2 = ch.Split('\'');
-                    if (temp2[0].ToLower() == "l") ent.Add("le");
-                    else ent.Add(temp2[0] + "e");
-                    ent.Add(temp2[1]);
+                    string[] morceaux = ch.Split('\'');
+                    if (morceaux[0].ToLower() == "l") ent.Add("le");
+                    else ent.Add(morceaux[0] + "e");
+                    ent.Add(morceaux[1]);
                 }
                 else ent.Add(ch);
             }
