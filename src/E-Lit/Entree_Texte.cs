@@ -13,20 +13,19 @@ namespace E_Lit
 
         public Entree_Texte(string àdécouper)
         {
-            List<string> ent = new List<string>();
+            entrée = new List<string>();
             string[] texte_decoupe = àdécouper.Split(' ');
             foreach (string ch in texte_decoupe)
             {
                 if (ch.Contains('\''))
                 {
                     string[] morceaux = ch.Split('\'');
-                    if (morceaux[0].ToLower() == "l") ent.Add("le");
-                    else ent.Add(morceaux[0] + "e");
-                    ent.Add(morceaux[1]);
+                    if (morceaux[0].ToLower() == "l") entrée.Add("le");
+                    else entrée.Add(morceaux[0] + "e");
+                    entrée.Add(morceaux[1]);
                 }
-                else ent.Add(ch);
+                else entrée.Add(ch);
             }
-            entrée = ent;
         }
 
         public bool EstActif()

@@ -84,9 +84,8 @@ namespace E_Lit
 
         public void Rotation(float degre)
         {
-            float PI = 2 * (float)Math.PI;
-            angle += (degre / 360) * PI;
-            angle %= PI;
+            angle += (degre / 360) * MathHelper.TwoPi;
+            angle %= MathHelper.TwoPi;
         }
 
         public void Tourner(float vit_angle)
@@ -126,7 +125,6 @@ namespace E_Lit
             Color clr = Color.White;
             clr.A = (byte)alpha;
             Vector2 origine = new Vector2(texture.Width / 2, texture.Height / 2);
-            Vector2 nvo_pos = position - origine;
             spritebatch.Draw(texture, position, null, clr, angle, origine, zoom, SpriteEffects.None, 0);
         }
 

@@ -42,7 +42,6 @@ namespace E_Lit
             zoom = 1;
             vitesse_zoom = 0;
             info = infos;
-            couleur = Color.White;
             couleur = Color.Black;
             couleur.A = (byte)alpha;
         }
@@ -97,9 +96,8 @@ namespace E_Lit
 
         public void Rotation(float degre)
         {
-            float PI = 2 * (float)Math.PI;
-            angle += (degre / 360) * PI;
-            angle %= PI;
+            angle += (degre / 360) * MathHelper.TwoPi;
+            angle %= MathHelper.TwoPi;
         }
 
         public void Tourner(float vit_angle)
