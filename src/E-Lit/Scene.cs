@@ -46,8 +46,8 @@ namespace E_Lit
                 if (a.EstFixe())
                 {
                     float speed = (Hasard.hasard.Next(8)+1)/2;
-                    int px = Hasard.hasard.Next(1280);
-                    int py = Hasard.hasard.Next(768);
+                    int px = Hasard.hasard.Next(scrW);
+                    int py = Hasard.hasard.Next(scrH);
                     a.Aller_A(px, py, speed);
                 }
             }
