@@ -39,7 +39,3 @@ namespace System.Speech.Recognition
         }
     }
 }
-
-namespace System.Speech.Synthesis
-{
-}
